@@ -1,0 +1,16 @@
+using System;
+
+namespace Cirrus.Infrastructure;
+public static class DebugHelpers
+{
+    /// <summary>
+    /// WRITE FUNCTION
+    /// </summary>
+    public static void W(string message, bool withDate = true)
+    {
+        if(withDate)
+        Console.WriteLine("*** [" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss fff") + "] - " + message);
+        else
+        Console.WriteLine("*** " + message);
+    }
+}

@@ -1,0 +1,38 @@
+using Cirrus.Core;
+using Cirrus.Core.Models.ApiTenants.Utilisateurs.Requests;
+using Cirrus.Core.Models.ApiTenants.Utilisateurs.Responses;
+using Cirrus.Core.Services.Utilisateurs;
+using System;
+using System.Threading.Tasks;
+
+namespace Cirrus.Infrastructure.Services.Utilisateurs;
+/// <summary>
+/// Sends user changes to the back end through the named "api_client" HttpClient.
+/// </summary>
+public class UpdateUserService : IUpdateUserService
+{
+    private readonly System.Net.Http.HttpClient _httpApiClient;
+
+    public UpdateUserService(System.Net.Http.IHttpClientFactory httpFactory)
+    {
+        _httpApiClient = httpFactory.CreateClient("api_client");
+    }
+
+    public async Task<HttpBackendApiResult<ModifierUtilisateurResponse>> UpdateUser(ModifierUtilisateurRequest request)
+    {
+        // The catch only rethrows, so failures reach the caller unchanged and nothing is logged
+        // here.
+        try
+        {
+            const string uriStr = "api/tenants/utilisateurs/modifier_utilisateur";
+
+            var response = await _httpApiClient.DoPostAsync<ModifierUtilisateurResponse>(uriStr, request);
+
+            return response;
+        }
+        catch (Exception)
+        {
+            throw;
+        }
+    }
+}
