@@ -20,10 +20,10 @@ public static class HttpClientExtensions
         => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Get, uri, null, organisationId);
 
     public static Task<HttpBackendApiResult<T>> DoPostAsync<T>(this HttpClient client, string uri, object body = null)
-        => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Post, uri, body == null ? null : JsonContent.Create(body, body.GetType(), options: JsonSerializerOptions.Web), null);
+        => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Post, uri, body == null ? null : JsonContent.Create(body), null);
 
     public static Task<HttpBackendApiResult<T>> DoPutAsync<T>(this HttpClient client, string uri, object body, Guid organisationId)
-        => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Put, uri, JsonContent.Create(body, body.GetType(), options: JsonSerializerOptions.Web), organisationId.ToString());
+        => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Put, uri, JsonContent.Create(body), organisationId.ToString());
 
     public static Task<HttpBackendApiResult<T>> DoPostMultipartAsync<T>(this HttpClient client, string uri, MultipartFormDataContent content, string organisationId)
         => client.SendAsync<HttpBackendApiResult<T>>(HttpMethod.Post, uri, content, organisationId);
@@ -42,7 +42,7 @@ public static class HttpClientExtensions
             request.Headers.Add(OrganisationHeader, organisationId);
         }
         using var response = await client.SendAsync(request);
-        return await response.Content.ReadFromJsonAsync<T>(JsonSerializerOptions.Web)
+        return await response.Content.ReadFromJsonAsync<T>()
             ?? throw new JsonException($"{method} {uri} answered {(int)response.StatusCode} with no JSON body");
     }
 }

@@ -8,7 +8,6 @@ using System.Linq;
 using Cirrus.Core.Models.ClaimsManagement.Requests;
 using Cirrus.Core.Models.ClaimsManagement.Responses;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using static Cirrus.Stubs.Backend.StandInBackend;
 

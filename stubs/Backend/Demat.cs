@@ -12,7 +12,6 @@ using Cirrus.Core.Models.ApiDemat.Responses;
 using Cirrus.Core.Models.ApiTickets.Requests;
 using Cirrus.Core.Models.ApiTickets.Responses;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
 using static Cirrus.Stubs.Backend.StandInBackend;
 
 namespace Cirrus.Stubs.Backend;
