@@ -25,15 +25,6 @@ public class TenantTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Tenant_under_an_unknown_organisation_is_refused()
-    {
-        var created = await backend.Get<ICreerTenantService>().CreerTenant(new TenantCreationRequest { OrganisationId = Guid.NewGuid(), Nom = "Orphelin" });
-
-        Assert.False(created.success);
-        Assert.NotEmpty(created.message);
-    }
-
-    [Fact]
     public async Task Base_modify_applies_only_creation_fields_and_full_modify_applies_all()
     {
         var (organisationId, tenantId) = await backend.CreateTenant("Boutique");

@@ -30,10 +30,6 @@ public static class Claims
             c.MapGet("get_claims/{tenantId:guid}/{userId:guid}", (Guid tenantId, Guid userId) => Ok(UserClaims(api, tenantId, userId)));
             c.MapPost("add_claim_to_user", (ClaimActionRequestModel r) =>
             {
-                if (!claims.Contains(r.Claim))
-                {
-                    return Fail($"{r.Claim}: unknown claim of {api}");
-                }
                 var user = UserClaims(api, r.TenantId, r.UserId);
                 user.Claims.Remove(r.Claim);
                 user.Claims.Add(r.Claim);
