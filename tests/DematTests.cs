@@ -15,8 +15,7 @@ public class DematTests(BackendFixture backend)
     private async Task<Guid> CreateMessage(string texte)
         => (await backend.Get<ICreateMessagePromoService>().CreateMessagePromo(new MessagePromoCreationRequest { Texte = texte })).data.EntityId;
 
-    private Task<Core.HttpBackendApiResult<Core.Models.ApiDemat.Responses.SearchMessagesPromosPaginesResponse>> Search(SearchMessagesPromosPaginesRequest request)
-        => backend.Get<ISearchMessagePromoService>().SearchMessagePromo(request);
+    private ISearchMessagePromoService Searcher => backend.Get<ISearchMessagePromoService>();
 
     [Fact]
     public async Task Updated_message_is_found_by_search()
@@ -27,7 +26,7 @@ public class DematTests(BackendFixture backend)
         var updated = await backend.Get<IUpdateMessagePromoService>().UpdateMessagePromo(new MessagePromoModificationRequest { EntityId = id, Texte = $"Promo {tag}" });
 
         Assert.True(updated.success);
-        var found = Assert.Single((await Search(new() { Filter = tag })).data.Items);
+        var found = Assert.Single((await Searcher.SearchMessagePromo(new() { Filter = tag })).data.Items);
         Assert.Equal((id, $"Promo {tag}"), (found.EntityId, found.Texte));
     }
 
@@ -40,7 +39,7 @@ public class DematTests(BackendFixture backend)
             await CreateMessage($"{tag} {texte}");
         }
 
-        var found = await Search(new() { Filter = tag, SortColumn = "Texte", SortDescending = true });
+        var found = await Searcher.SearchMessagePromo(new() { Filter = tag, SortColumn = "Texte", SortDescending = true });
 
         Assert.Equal(new[] { $"{tag} c", $"{tag} b", $"{tag} a" }, found.data.Items.Select(m => m.Texte));
     }

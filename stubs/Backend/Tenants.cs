@@ -12,7 +12,6 @@ using Cirrus.Core.Models.ApiTenants.Utilisateurs.Requests;
 using Cirrus.Core.Models.ApiTenants.Utilisateurs.ViewModels;
 using Cirrus.core.Models.ApiTenants.Tenants.Responses;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using static Cirrus.Stubs.Backend.StandInBackend;
 
