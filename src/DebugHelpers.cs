@@ -9,7 +9,7 @@ public static class DebugHelpers
     public static void W(string message, bool withDate = true)
     {
         if(withDate)
-        Console.WriteLine("*** [" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss fff") + "] - " + message);
+        Console.WriteLine("*** [" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") + "] - " + message);
         else
         Console.WriteLine("*** " + message);
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
 
 namespace Cirrus.Core.Models.ApiTenants.Tenants.Requests
 {
@@ -35,7 +34,7 @@ namespace Cirrus.Core.Models.ApiTenants.Tenants.Requests
     public class SearchTenantsPaginesRequest : SearchPaginesRequest { }
 }
 
-namespace Cirrus.core.Models.ApiTenants.Tenants.Responses
+namespace Cirrus.Core.Models.ApiTenants.Tenants.Responses
 {
     public class TenantAdresse
     {
@@ -60,9 +59,6 @@ namespace Cirrus.core.Models.ApiTenants.Tenants.Responses
     public class TenantCreationAdresseResponse : TenantAdresse { }
 
     public class TenantModificationAdresseResponse : TenantAdresse { }
-}
 
-namespace Cirrus.Core.Models.ApiTenants.Tenants.Responses
-{
     public class SearchTenantsPaginesResponse : SearchPaginesResponse<TenantLireResponse> { }
 }

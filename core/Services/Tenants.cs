@@ -4,7 +4,6 @@ using Cirrus.Core.Models.ApiTenants.Tenants.Requests;
 using Cirrus.Core.Models.ApiTenants.Tenants.Responses;
 using Cirrus.Core.Models.ApiTenants.Utilisateurs.Requests;
 using Cirrus.Core.Models.ApiTenants.Utilisateurs.Responses;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
 
 namespace Cirrus.Core.Services.Tenants;
 

@@ -10,7 +10,7 @@ using Cirrus.Core.Models.ApiTenants.Organisations.Responses;
 using Cirrus.Core.Models.ApiTenants.Tenants.Requests;
 using Cirrus.Core.Models.ApiTenants.Utilisateurs.Requests;
 using Cirrus.Core.Models.ApiTenants.Utilisateurs.ViewModels;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
+using Cirrus.Core.Models.ApiTenants.Tenants.Responses;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using static Cirrus.Stubs.Backend.StandInBackend;

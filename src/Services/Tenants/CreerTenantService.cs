@@ -1,7 +1,7 @@
 using AutoMapper;
 using Cirrus.Core;
 using Cirrus.Core.Models.ApiTenants.Tenants.Requests;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
+using Cirrus.Core.Models.ApiTenants.Tenants.Responses;
 using Cirrus.Core.Services.Tenants;
 using System;
 using System.Threading.Tasks;

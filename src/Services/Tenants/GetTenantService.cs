@@ -1,6 +1,6 @@
 using AutoMapper;
 using Cirrus.Core;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
+using Cirrus.Core.Models.ApiTenants.Tenants.Responses;
 using Cirrus.Core.Services.Tenants;
 using System;
 using System.Threading.Tasks;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Cirrus.Core;
 using AutoMapper;
 using Cirrus.Core.Models.ApiTenants.Tenants.Requests;
-using Cirrus.core.Models.ApiTenants.Tenants.Responses;
+using Cirrus.Core.Models.ApiTenants.Tenants.Responses;
 
 namespace Cirrus.Infrastructure.Services.Tenants;
 /// <summary>
