@@ -47,9 +47,6 @@ namespace Cirrus.Infrastructure
         public static class ClaimManagementDematerialisation
         {
             private const string _baseRoute = "api/dematclaimmanagement";
-            /// <summary>
-            /// Must match the DematApi routes in ClaimsManagementService.ResolveServiceBaseUri.
-            /// </summary>
             public const string GetApiClaimDefinition = "api/dematclaimmanagement/claimsmanagement/get_apibackend_claims_definition";
             public const string GetUserClaims = "api/dematclaimmanagement/get_claims";
             public const string AddClaimToUser = "api/dematclaimmanagement/add_claim_to_user";
@@ -62,10 +59,6 @@ namespace Cirrus.Infrastructure
         public static class ClaimManagementStaticFiles
         {
             private const string _baseRoute = "api/staticfilesclaimmanagement";
-            /// <summary>
-            /// Must match the StaticFilessApi routes in
-            /// ClaimsManagementService.ResolveServiceBaseUri.
-            /// </summary>
             public const string GetApiClaimDefinition = "api/staticfilesclaimmanagement/claimsmanagement/get_apibackend_claims_definition";
             public const string GetUserClaims = "api/staticfilesclaimmanagement/get_claims";
             public const string AddClaimToUser = "api/staticfilesclaimmanagement/add_claim_to_user";
@@ -79,9 +72,6 @@ namespace Cirrus.Infrastructure
         {
             private const string _baseRoute = "api/tenantsclaimmanagement";
 
-            /// <summary>
-            /// Must match the TenantsApi routes in ClaimsManagementService.ResolveServiceBaseUri.
-            /// </summary>
             public const string GetApiClaimDefinition = "api/tenantsclaimmanagement/claimsmanagement/get_apibackend_claims_definition";
             public const string GetUserClaims = "api/tenantsclaimmanagement/get_claims";
             public const string AddClaimToUser = "api/tenantsclaimmanagement/add_claim_to_user";

@@ -22,40 +22,38 @@ namespace Cirrus.Infrastructure.Services.ClaimsManagements
         /// </summary>
         private static string ResolveServiceBaseUri(ClaimApiService service, ClaimOperation operation)
         {
-            // These strings repeat the ClaimManagement* constants in ApiEndpoints, so a route
-            // change has to be made in both places.
             var serviceUri =  service switch
             {
                 ClaimApiService.OblefenApi => operation switch
                 {
-                    ClaimOperation.AddClaimToUser => "api/articlesclaimmanagement/add_claim_to_user",
-                    ClaimOperation.RemoveClaimToUser => "api/articlesclaimmanagement/remove_claim_to_user",
-                    ClaimOperation.GetUserClaims => "api/articlesclaimmanagement/get_claims",
-                    ClaimOperation.GetApiDefinition => "api/articlesclaimmanagement/claimsmanagement/get_apibackend_claims_definition",
+                    ClaimOperation.AddClaimToUser => ApiEndpoints.ClaimManagementArticle.AddClaimToUser,
+                    ClaimOperation.RemoveClaimToUser => ApiEndpoints.ClaimManagementArticle.RemoveClaimToUser,
+                    ClaimOperation.GetUserClaims => ApiEndpoints.ClaimManagementArticle.GetUserClaims,
+                    ClaimOperation.GetApiDefinition => ApiEndpoints.ClaimManagementArticle.GetApiClaimDefinition,
                     _ => throw new ArgumentOutOfRangeException()
                 },
                 ClaimApiService.TenantsApi => operation switch
                 {
-                    ClaimOperation.AddClaimToUser => "api/tenantsclaimmanagement/add_claim_to_user",
-                    ClaimOperation.RemoveClaimToUser => "api/tenantsclaimmanagement/remove_claim_to_user",
-                    ClaimOperation.GetUserClaims => "api/tenantsclaimmanagement/get_claims",
-                    ClaimOperation.GetApiDefinition => "api/tenantsclaimmanagement/claimsmanagement/get_apibackend_claims_definition",
+                    ClaimOperation.AddClaimToUser => ApiEndpoints.ClaimManagementTenants.AddClaimToUser,
+                    ClaimOperation.RemoveClaimToUser => ApiEndpoints.ClaimManagementTenants.RemoveClaimToUser,
+                    ClaimOperation.GetUserClaims => ApiEndpoints.ClaimManagementTenants.GetUserClaims,
+                    ClaimOperation.GetApiDefinition => ApiEndpoints.ClaimManagementTenants.GetApiClaimDefinition,
                      _ => throw new ArgumentOutOfRangeException()
                },
                 ClaimApiService.DematApi => operation switch
                 {
-                    ClaimOperation.AddClaimToUser => "api/dematclaimmanagement/add_claim_to_user",
-                    ClaimOperation.RemoveClaimToUser => "api/dematclaimmanagement/remove_claim_to_user",
-                    ClaimOperation.GetUserClaims => "api/dematclaimmanagement/get_claims",
-                    ClaimOperation.GetApiDefinition => "api/dematclaimmanagement/claimsmanagement/get_apibackend_claims_definition",
+                    ClaimOperation.AddClaimToUser => ApiEndpoints.ClaimManagementDematerialisation.AddClaimToUser,
+                    ClaimOperation.RemoveClaimToUser => ApiEndpoints.ClaimManagementDematerialisation.RemoveClaimToUser,
+                    ClaimOperation.GetUserClaims => ApiEndpoints.ClaimManagementDematerialisation.GetUserClaims,
+                    ClaimOperation.GetApiDefinition => ApiEndpoints.ClaimManagementDematerialisation.GetApiClaimDefinition,
                     _ => throw new ArgumentOutOfRangeException()
                 },
                 ClaimApiService.StaticFilessApi => operation switch
                 {
-                    ClaimOperation.AddClaimToUser => "api/staticfilesclaimmanagement/add_claim_to_user",
-                    ClaimOperation.RemoveClaimToUser => "api/staticfilesclaimmanagement/remove_claim_to_user",
-                    ClaimOperation.GetUserClaims => "api/staticfilesclaimmanagement/get_claims",
-                    ClaimOperation.GetApiDefinition => "api/staticfilesclaimmanagement/claimsmanagement/get_apibackend_claims_definition",
+                    ClaimOperation.AddClaimToUser => ApiEndpoints.ClaimManagementStaticFiles.AddClaimToUser,
+                    ClaimOperation.RemoveClaimToUser => ApiEndpoints.ClaimManagementStaticFiles.RemoveClaimToUser,
+                    ClaimOperation.GetUserClaims => ApiEndpoints.ClaimManagementStaticFiles.GetUserClaims,
+                    ClaimOperation.GetApiDefinition => ApiEndpoints.ClaimManagementStaticFiles.GetApiClaimDefinition,
                     _ => throw new ArgumentOutOfRangeException()
                 },
                 _ => throw new ArgumentOutOfRangeException()

@@ -25,7 +25,7 @@ public class CreateMessagePromoService : ICreateMessagePromoService
         {
             // The leading slash makes this path ignore any path segment in the client's base
             // address.
-            var response = await _httpApiClient.DoPostAsync<MessagePromoCreationResponse>("/api/demat/parametrages/creer_message_promotionnel", request);
+            var response = await _httpApiClient.DoPostAsync<MessagePromoCreationResponse>(ApiEndpoints.Demat.CreationMessagePromotionnel, request);
 
             return response;
         }

@@ -25,7 +25,7 @@ namespace Cirrus.Infrastructure.Services.Demat
             {
                 // The leading slash makes this path ignore any path segment in the client's base
                 // address.
-                const string uriStr = "/api/demat/parametrages/search_messages_promotionnels";
+                const string uriStr = ApiEndpoints.Demat.RechercheMessagesPromotionnels;
 
                 var response = await _httpApiClient.DoPostAsync<SearchMessagesPromosPaginesResponse>(uriStr, request);
 

@@ -23,7 +23,7 @@ public class CreateOrganisationService : ICreateOrganisationService
         // here.
         try
         {
-             var response = await _httpApiClient.DoPostAsync<OrganisationCreationResponse>("api/tenants/organisations/creer_organisation", request);
+             var response = await _httpApiClient.DoPostAsync<OrganisationCreationResponse>(ApiEndpoints.Organisations.CreationOrganisation, request);
 
             return response;
         }

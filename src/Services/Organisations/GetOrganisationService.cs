@@ -26,7 +26,7 @@ public class GetOrganisationService : IGetOrganisationService
             {
                 throw new Exception();
             }
-            var uriStr = "api/tenants/organisations/get_organisation/" + organisationId.ToString();
+            var uriStr = $"{ApiEndpoints.Organisations.LireOrganisation}/{organisationId}";
 
             // The id goes both in the path and as a separate argument so the helper can scope the
             // call.

@@ -23,7 +23,7 @@ namespace Cirrus.Infrastructure.Services.Organisations
         {
             try
             {
-                const string uriStr = "api/tenants/organisations/search";
+                const string uriStr = ApiEndpoints.Organisations.SearchOrganisation;
 
                 // Overwrites any sort the caller set, so results always come back by name,
                 // ascending.

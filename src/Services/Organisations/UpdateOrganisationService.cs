@@ -23,7 +23,7 @@ public class UpdateOrganisationService : IUpdateOrganisationService
         // here.
         try
         {
-            var response = await _httpApiClient.DoPostAsync<OrganisationModificationResponse>("api/tenants/organisations/modifier_organisation", request);
+            var response = await _httpApiClient.DoPostAsync<OrganisationModificationResponse>(ApiEndpoints.Organisations.ModificationOrganisation, request);
             
             return response;
         }
@@ -44,7 +44,7 @@ public class UpdateOrganisationService : IUpdateOrganisationService
             }
             // The organisation travels as EntityId and the new owner as ProprietaireId.
             var request = new OrganisationChangementProprietaireRequest { EntityId = organisationId, ProprietaireId = proprietaireId };
-            var response = await _httpApiClient.DoPostAsync<OrganisationChangementProprietaireResponse>("api/tenants/organisations/changer_proprietaire_organisation", request);
+            var response = await _httpApiClient.DoPostAsync<OrganisationChangementProprietaireResponse>(ApiEndpoints.Organisations.ChgtProprietaireOrganisation, request);
 
             return response;
         }

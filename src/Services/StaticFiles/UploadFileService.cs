@@ -35,7 +35,7 @@ public class UploadFileService : IUploadFileService
                 TenantId = tenantId.ToString()
             };
 
-            const string uriStr = "api/staticfiles/image/resize_hw";
+            const string uriStr = ApiEndpoints.StaticFiles.ResizeFileHW;
             
             HttpBackendApiResult<FileNameTenantIdHeightWidthResponseModel> response = new HttpBackendApiResult<FileNameTenantIdHeightWidthResponseModel>();
 
@@ -82,7 +82,7 @@ public class UploadFileService : IUploadFileService
                 TenantId = tenantId.ToString()
             };
 
-            const string uriStr = "api/staticfiles/image/resize_carre";
+            const string uriStr = ApiEndpoints.StaticFiles.ResizeFileCarre;
 
             HttpBackendApiResult<FileNameTenantIdDimensionResponseModel> response = new HttpBackendApiResult<FileNameTenantIdDimensionResponseModel>();
 

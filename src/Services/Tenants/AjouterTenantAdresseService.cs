@@ -24,7 +24,7 @@ public class AjouterTenantAdresseService : IAjouterTenantAdresseService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/ajout_adresse_au_tenant";
+            const string uriStr = ApiEndpoints.Tenants.AjoutTenantAdresse;
 
             // Passes the request's OrganisationId separately from the body so the helper can scope
             // the call to that organisation.

@@ -24,7 +24,7 @@ public class CreerTenantService : ICreerTenantService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/creer_base_tenant";
+            const string uriStr = ApiEndpoints.Tenants.CreationBaseTenant;
 
             // Unlike the tenant updates, this call passes no organisation identifier apart from
             // the body.

@@ -25,7 +25,7 @@ public class GetTenantService : IGetTenantService
         try
         {
             // Path order is organisation, then tenant. Guids use the default hyphenated format.
-            var uriStr = $"{"api/tenants/organisations/get_tenant"}/{organisationId.ToString()}/{tenantId.ToString()}";
+            var uriStr = $"{ApiEndpoints.Tenants.GetTenant}/{organisationId}/{tenantId}";
 
             var response = await _httpApiClient.DoGetAsync<TenantLireResponse>(uriStr);
 

@@ -24,7 +24,7 @@ public class ModifierTenantAdresseService : IModifierTenantAdresseService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/modifier_adresse_du_tenant";
+            const string uriStr = ApiEndpoints.Tenants.ModificationTenantAdresse;
 
             // Passes OrganisationId separately from the body so the helper can scope the call to
             // that organisation.

@@ -24,7 +24,7 @@ public class ModifierTenantService : IModifierTenantService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/modifier_tenant";
+            const string uriStr = ApiEndpoints.Tenants.ModificationTenant;
 
             // Passes OrganisationId separately from the body so the helper can scope the call to
             // that organisation.
@@ -47,7 +47,7 @@ public class ModifierTenantService : IModifierTenantService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/modifier_base_tenant";
+            const string uriStr = ApiEndpoints.Tenants.ModificationBaseTenant;
 
             var response = await _httpApiClient.DoPutAsync<TenantModificationResponse>(uriStr, model, model.OrganisationId);
 

@@ -20,7 +20,7 @@ public class SearchTenantService : ISearchTenantService
     {
         try
         {
-            const string uriStr = "api/tenants/organisations/search_tenants";
+            const string uriStr = ApiEndpoints.Tenants.SearchTenant;
 
             // Overwrites any sort the caller set, so results always come back by name, ascending.
             request.SortColumn = "Nom";

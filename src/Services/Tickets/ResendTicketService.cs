@@ -25,7 +25,7 @@ namespace Cirrus.Infrastructure.Services.Tickets
             {
                 // The leading slash makes this path ignore any path segment in the client's base
                 // address.
-                const string uriStr = "/api/demat/dematadmin/admin_resend_journal_ticket";
+                const string uriStr = ApiEndpoints.Demat.ResendTicket;
 
                 var response = await _httpApiClient.DoPostAsync<object>(uriStr, request);
 

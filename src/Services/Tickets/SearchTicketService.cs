@@ -26,7 +26,7 @@ namespace Cirrus.Infrastructure.Services.Tickets
             {
                 // The leading slash makes this path ignore any path segment in the client's base
                 // address.
-                const string uriStr = "/api/demat/dematadmin/admin_search_journal";
+                const string uriStr = ApiEndpoints.Demat.SearchTickets;
 
                 var response = await _httpApiClient.DoPostAsync<SearchJournalPaginesResponse>(uriStr, request);
 

@@ -26,7 +26,7 @@ namespace Cirrus.Infrastructure.Services.Tickets
             {
                 // Only the entity identifier goes into the path. Other request fields are not
                 // sent.
-                var uriStr = $"{"/api/demat/dematadmin/admin_visualiser_ticket"}/{request.EntityId}";
+                var uriStr = $"{ApiEndpoints.Demat.VisualiserTicket}/{request.EntityId}";
 
                 var response = await _httpApiClient.DoGetAsync<VisualiserTicketResponse>(uriStr);
 

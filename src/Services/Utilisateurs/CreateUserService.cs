@@ -24,7 +24,7 @@ public class CreateUserService : ICreateUserService
         // here.
         try
         {
-            const string uriStr = "api/tenants/utilisateurs/creer_utilisateur";
+            const string uriStr = ApiEndpoints.Utilisateurs.CreateUser;
 
             var response = await _httpApiClient.DoPostAsync<CreerUtilisateurResponse>(uriStr, request);
 

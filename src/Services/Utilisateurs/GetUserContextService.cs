@@ -21,7 +21,7 @@ public class GetUserContextService : IGetUserContextService
     /// </summary>
     public async Task<UtilisateurViewModel> GetUserContext()
     {
-        const string uriStr = "api/tenants/utilisateurs/get_user_context";
+        const string uriStr = ApiEndpoints.Utilisateurs.GetUserContext;
         var response = await _httpApiClient.DoGetAsync<UtilisateurViewModel>(uriStr);
 
         return response.data;
@@ -29,7 +29,7 @@ public class GetUserContextService : IGetUserContextService
 
     public async Task<HttpBackendApiResult<UtilisateurViewModel>> GetUserContextWithEnvelope()
     {
-        const string uriStr = "api/tenants/utilisateurs/get_user_context";
+        const string uriStr = ApiEndpoints.Utilisateurs.GetUserContext;
         var response = await _httpApiClient.DoGetAsync<UtilisateurViewModel>(uriStr);
 
         return response;
@@ -39,7 +39,7 @@ public class GetUserContextService : IGetUserContextService
     {
         // Path order is user, organisation, tenant. The revoke call uses the same order and must
         // stay in step with it.
-        var uriStr = $"{"api/tenants/utilisateurs/ajoute_acces_tenant"}/{userId}/{organisationId}/{tenantId}";
+        var uriStr = $"{ApiEndpoints.Utilisateurs.GrantTenantAccess}/{userId}/{organisationId}/{tenantId}";
         // Posts with no body. Every argument travels in the path.
         var response = await _httpApiClient.DoPostAsync<UtilisateurViewModel>(uriStr);
 
@@ -47,7 +47,7 @@ public class GetUserContextService : IGetUserContextService
     }
     public async Task<HttpBackendApiResult<UtilisateurViewModel>> RevokeAccessToTenant(Guid userId, Guid organisationId, Guid tenantId)
     {
-        var uriStr = $"{"api/tenants/utilisateurs/revoke_acces_tenant"}/{userId}/{organisationId}/{tenantId}";
+        var uriStr = $"{ApiEndpoints.Utilisateurs.RevokeTenantAccess}/{userId}/{organisationId}/{tenantId}";
         var response = await _httpApiClient.DoPostAsync<UtilisateurViewModel>(uriStr);
 
         return response;
@@ -56,7 +56,7 @@ public class GetUserContextService : IGetUserContextService
     public async Task<HttpBackendApiResult<UtilisateurViewModel>> LoadUserProfileWithEnvelope(Guid userId)
     {
         // Asks the back end for the given user's profile instead of the current caller's context.
-        var uriStr = $"{"api/tenants/utilisateurs/load_user_profile"}/{userId}";
+        var uriStr = $"{ApiEndpoints.Utilisateurs.LoadUserProfile}/{userId}";
         var response = await _httpApiClient.DoGetAsync<UtilisateurViewModel>(uriStr);
 
         return response;

@@ -24,7 +24,7 @@ namespace Cirrus.Infrastructure.Services.Utilisateurs
         {
             try
             {
-                const string uriStr = "api/tenants/utilisateurs/search_users";
+                const string uriStr = ApiEndpoints.Utilisateurs.SearchUsers;
 
                 // Overwrites any sort the caller set, so results always come back by name,
                 // ascending.

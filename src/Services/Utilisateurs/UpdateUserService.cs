@@ -24,7 +24,7 @@ public class UpdateUserService : IUpdateUserService
         // here.
         try
         {
-            const string uriStr = "api/tenants/utilisateurs/modifier_utilisateur";
+            const string uriStr = ApiEndpoints.Utilisateurs.UpdateUser;
 
             var response = await _httpApiClient.DoPostAsync<ModifierUtilisateurResponse>(uriStr, request);
 
