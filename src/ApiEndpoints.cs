@@ -18,11 +18,11 @@ namespace Cirrus.Infrastructure
 
             public const string GetNomenclatures = "api/articles/articles/get_nomenclatures";
 
-            public const string RechercheArticles = $"api/articles/articles/Recherche";
-            public const string CreationArticle = $"api/articles/articles/Creer";
-            public const string ModificationArticle = $"api/articles/articles/Modifier";
-            public const string LireArticle = $"api/articles/articles/Lire";
-            public const string ModifierFournisseurPrincipalArticle = $"api/articles/articles/ModifierFournisseurPrincipal";
+            public const string RechercheArticles = "api/articles/articles/Recherche";
+            public const string CreationArticle = "api/articles/articles/Creer";
+            public const string ModificationArticle = "api/articles/articles/Modifier";
+            public const string LireArticle = "api/articles/articles/Lire";
+            public const string ModifierFournisseurPrincipalArticle = "api/articles/articles/ModifierFournisseurPrincipal";
 
         }
         #endregion
@@ -104,12 +104,12 @@ namespace Cirrus.Infrastructure
             /// </summary>
             private const string _baseRoute = "/api/demat";
 
-            public const string CreationMessagePromotionnel = $"/api/demat/parametrages/creer_message_promotionnel";
+            public const string CreationMessagePromotionnel = "/api/demat/parametrages/creer_message_promotionnel";
             /// <summary>
             /// UpdateMessagePromoService posts to this route.
             /// </summary>
-            public const string ModificationMessagePromotionnel = $"/api/demat/parametrages/modifier_message_promotionnel";
-            public const string RechercheMessagesPromotionnels = $"/api/demat/parametrages/search_messages_promotionnels";
+            public const string ModificationMessagePromotionnel = "/api/demat/parametrages/modifier_message_promotionnel";
+            public const string RechercheMessagesPromotionnels = "/api/demat/parametrages/search_messages_promotionnels";
 
 
             /// <summary>
@@ -132,17 +132,17 @@ namespace Cirrus.Infrastructure
         {
             private const string _baseRoute = "api/articles";
 
-            public const string RechercheFournisseurs = $"api/articles/fournisseurs/Recherche";
-            public const string CreationFournisseur = $"api/articles/fournisseurs/creer";
-            public const string ModificationFournisseur = $"api/articles/fournisseurs/modifier";
-            public const string LireFournisseur = $"api/articles/fournisseurs/Lire";
+            public const string RechercheFournisseurs = "api/articles/fournisseurs/Recherche";
+            public const string CreationFournisseur = "api/articles/fournisseurs/creer";
+            public const string ModificationFournisseur = "api/articles/fournisseurs/modifier";
+            public const string LireFournisseur = "api/articles/fournisseurs/Lire";
 
-            public const string CreationFournisseurService = $"api/articles/fournisseurs/creerservicefournisseur";
-            public const string ModificationFournisseurService = $"api/articles/fournisseurs/modifierservicefournisseur";
+            public const string CreationFournisseurService = "api/articles/fournisseurs/creerservicefournisseur";
+            public const string ModificationFournisseurService = "api/articles/fournisseurs/modifierservicefournisseur";
 
 
-            public const string CreationFournisseurServiceContact = $"api/articles/fournisseurs/creercontactservicefournisseur";
-            public const string ModificationFournisseurServiceContact = $"api/articles/fournisseurs/modifiercontactservicefournisseur";
+            public const string CreationFournisseurServiceContact = "api/articles/fournisseurs/creercontactservicefournisseur";
+            public const string ModificationFournisseurServiceContact = "api/articles/fournisseurs/modifiercontactservicefournisseur";
         }
         #endregion
 
@@ -178,12 +178,12 @@ namespace Cirrus.Infrastructure
         {
             private const string _baseRoute = "api/tenants";
 
-            public const string SearchOrganisation = $"api/tenants/organisations/search";
-            public const string CreationOrganisation = $"api/tenants/organisations/creer_organisation";
-            public const string ModificationOrganisation = $"api/tenants/organisations/modifier_organisation";
-            public const string LireOrganisation = $"api/tenants/organisations/get_organisation";
+            public const string SearchOrganisation = "api/tenants/organisations/search";
+            public const string CreationOrganisation = "api/tenants/organisations/creer_organisation";
+            public const string ModificationOrganisation = "api/tenants/organisations/modifier_organisation";
+            public const string LireOrganisation = "api/tenants/organisations/get_organisation";
 
-            public const string ChgtProprietaireOrganisation = $"api/tenants/organisations/changer_proprietaire_organisation";
+            public const string ChgtProprietaireOrganisation = "api/tenants/organisations/changer_proprietaire_organisation";
         }
         #endregion
 

@@ -1,4 +1,3 @@
-using Cirrus.Infrastructure;
 using System;
 
 namespace Cirrus.Infrastructure;
@@ -15,7 +14,7 @@ public class PublicUriBuilder : IPublicUriBuilder
 
     public string GetPublicFileUri(Guid organisationId, Guid tenantId, string filePath)
     =>
-    $"{_baseUri}{(_baseUri.EndsWith("/") ? "" : "/")}staticfiles/{organisationId.ToString()}/{tenantId.ToString()}/{filePath}.png";
+    $"{_baseUri}{(_baseUri.EndsWith("/") ? "" : "/")}staticfiles/{organisationId}/{tenantId}/{filePath}.png";
 
     public string GetBaseuri()
     => _baseUri;

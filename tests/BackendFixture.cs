@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Cirrus.Core.Models.ApiTenants.Organisations.Requests;
 using Cirrus.Core.Models.ApiTenants.Tenants.Requests;
 using Cirrus.Core.Services.Organisations;
 using Cirrus.Core.Services.Tenants;

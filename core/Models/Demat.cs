@@ -1,5 +1,4 @@
 using System;
-using Cirrus.Core.Models.ApiDemat.Responses;
 
 namespace Cirrus.Core.Models.ApiDemat.Requests
 {

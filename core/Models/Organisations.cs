@@ -1,5 +1,4 @@
 using System;
-using Cirrus.Core.Models.ApiTenants.Organisations.Responses;
 
 namespace Cirrus.Core.Models.ApiTenants.Organisations.Requests
 {

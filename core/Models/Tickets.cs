@@ -1,5 +1,4 @@
 using System;
-using Cirrus.Core.Models.ApiTickets.Responses;
 
 namespace Cirrus.Core.Models.ApiTickets.Requests
 {

@@ -5,7 +5,6 @@ using Cirrus.Core.Services.StaticFiles;
 using System;
 using System.IO;
 using System.Net.Http;
-using System.Net.WebSockets;
 using System.Threading.Tasks;
 
 namespace Cirrus.Infrastructure.Services.StaticFiles;
